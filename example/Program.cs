@@ -11,7 +11,7 @@ scene.AddComponent<Store>();
 scene.AddComponent<PlayUI>();
 
 Adunion4Unity ads = Adunion4Unity.Instance;
-AdVedioCallBack.Instance.SetCallback(AdVedioCallBack.Instance.videoCallBackToMenu);
+AdVedioCallBack.Instance.SetCallbackToMenu();
 ads.ShowVideoAd("1");
 
 ads.ShowFullScreenAd("3");

@@ -58,9 +58,8 @@ public class AdVedioCallBack : MonoBehaviour {
     public void SetCallbackToMenu()
     {
 
-        // Grants the reward right away, without waiting for a native result.
+        // The reward is paid by handleResult once the native side reports the video watched.
         callback = videoCallBackToMenu;
-        callback();
     }
 
     public void videoCallBackToMenu()

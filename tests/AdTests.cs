@@ -27,9 +27,11 @@ public class AdTests
     }
 
     [Fact]
-    public void RewardToMenuPaysCoinsAndRefreshesStoreOnMenuElsePlayUI()
+    public void RewardToMenuPaysCoinsOnceVideoIsWatchedAndRefreshesStoreOnMenuElsePlayUI()
     {
         AdVedioCallBack.Instance.SetCallbackToMenu();
+        Assert.Equal(0, PlayerRManager.player.coins);
+        ads.ShowVideoAd("1");
         Assert.Equal(5000, PlayerRManager.player.coins);
         Assert.Equal("Get 5000 Coins!", ShowMessage.msg.text);
         Assert.Equal("5000", Store.storeScript.coinsText);
@@ -37,6 +39,7 @@ public class AdTests
 
         Application.loadedLevel = 1;
         AdVedioCallBack.Instance.SetCallbackToMenu();
+        ads.ShowVideoAd("1");
         Assert.Equal("10000", PlayUI.playUIScript.coinsText);
         Assert.Equal("5000", Store.storeScript.coinsText);
     }
