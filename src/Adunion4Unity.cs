@@ -7,7 +7,7 @@ using UnityEngine;
 public class Adunion4Unity
 {
     private static Adunion4Unity mInstance;
-    private readonly string AdndroidAdPackageName = "com.offsdk.OffSdkApi";
+    private readonly string AndroidAdClassName = "com.offsdk.OffSdkApi";
     private readonly string UnityPlayerName = "com.unity3d.player.UnityPlayer";
 
     private bool isShowMask = false;
@@ -35,7 +35,7 @@ public class Adunion4Unity
     {
         if (null == mAndroidAdClass)
         {
-            mAndroidAdClass = new AndroidJavaClass(AdndroidAdPackageName);
+            mAndroidAdClass = new AndroidJavaClass(AndroidAdClassName);
         }
 
         if(null == mActivity)
