@@ -14,7 +14,7 @@ public class Adunion4Unity
 
     // unity3d->android
     private AndroidJavaClass mAndroidAdClass;
-    private AndroidJavaObject mAdnroidGameObj;
+    private AndroidJavaObject mAndroidMaskView;
     private AndroidJavaObject mActivity; // android.app.Activity
     private AndroidJavaObject mWindow;
     public static Adunion4Unity Instance
@@ -134,28 +134,28 @@ public class Adunion4Unity
     }
     private void ShowMask()
     {
-        if (null == mAdnroidGameObj)
+        if (null == mAndroidMaskView)
         {
-            mAdnroidGameObj = new AndroidJavaObject("com.lt.simpleimage.SimpleView", mActivity);
+            mAndroidMaskView = new AndroidJavaObject("com.lt.simpleimage.SimpleView", mActivity);
         }
 
-        if (null != mAdnroidGameObj)
+        if (null != mAndroidMaskView)
         {
-            mAdnroidGameObj.Call("Show",mWindow);
+            mAndroidMaskView.Call("Show",mWindow);
         }
     }
 
     private void HideMask()
     {
         // Hiding can create the view even if it was never shown, so Hide always has a target.
-        if (null == mAdnroidGameObj)
+        if (null == mAndroidMaskView)
         {
-            mAdnroidGameObj = new AndroidJavaObject("com.lt.simpleimage.SimpleView", mActivity);
+            mAndroidMaskView = new AndroidJavaObject("com.lt.simpleimage.SimpleView", mActivity);
         }
 
-        if (null != mAdnroidGameObj)
+        if (null != mAndroidMaskView)
         {
-            mAdnroidGameObj.Call("Hide",mWindow);
+            mAndroidMaskView.Call("Hide",mWindow);
         }
     }
 
