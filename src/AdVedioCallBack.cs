@@ -34,8 +34,7 @@ public class AdVedioCallBack : MonoBehaviour {
         // A non-numeric result makes int.Parse throw; only 1 runs the callback.
         if (!string.IsNullOrEmpty(result))
         {
-            int i = int.Parse(result);
-            if (i == 1)
+            if (int.Parse(result) == 1)
             {
                 Debug.Log("+++AdVedioCallBack");
                 if (callback != null)
